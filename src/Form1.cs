@@ -63,7 +63,7 @@ namespace GooTranslate2
         private void touchPictureButton2_Click(object sender, EventArgs e)
         {
             this.inputPanel1.Enabled = false;
-            languages languages = new languages(this.touchPictureButton3.Text, this.fromLanCode);
+            languages languages = new languages(this.touchPictureButton2.Text, this.fromLanCode);
             int num = (int)languages.ShowDialog();
             this.touchPictureButton2.Text = languages.langFullName;
             this.fromLanCode = languages.langFullCode;

@@ -48,7 +48,7 @@ namespace GooTranslate2
         private string text = string.Empty;
         private string subText = string.Empty;
         private string roman = string.Empty;
-        private string tag = string.Empty;
+        private object tag = string.Empty;
         private string transText = string.Empty;
         public Rectangle oldRect = new Rectangle();
         public Rectangle lastRectItemNew = new Rectangle();
@@ -105,7 +105,7 @@ namespace GooTranslate2
                 Update();
             }
         }
-        public string Tag
+        public object Tag
         {
             get { return tag; }
             set
