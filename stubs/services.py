@@ -19,10 +19,12 @@ def run(command, text=None):
     return result.stdout
 
 
+MODES = run(["apertium", "-l"]).decode().split()
+
+
 def translate(text, source, target):
-    modes = run(["apertium", "-l"]).decode().split()
     pairs = [source + "-" + target, THREE_LETTERS.get(source, "") + "-" + THREE_LETTERS.get(target, "")]
-    mode = next((pair for pair in pairs if pair in modes), None)
+    mode = next((pair for pair in pairs if pair in MODES), None)
     if mode is None:
         raise LookupError("no apertium mode for %s-%s" % (source, target))
     return run(["apertium", "-u", mode], text.encode()).decode().strip()
