@@ -1,4 +1,5 @@
 using mirabyte.Mobile.TouchControls2;
+
 using System;
 using System.Collections.Generic;
 using System.Drawing;
