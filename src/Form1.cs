@@ -120,33 +120,53 @@ namespace GooTranslate2
 
             HttpWebRequest httpWebRequest;
             if (!useSub)
-                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + this.text2beConverted + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
+                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
             else
-                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + this.text2beConverted + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
+                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
 
-            HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-            Stream responseStream = httpWebResponse.GetResponseStream();
-            string str2 = (string)null;
-            int length;
-            do
+            try
             {
-                length = responseStream.Read(buffer, 0, buffer.Length);
-                if (length != 0)
+                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                Stream responseStream = httpWebResponse.GetResponseStream();
+                string str2 = (string)null;
+                int length;
+                do
                 {
-                    str2 = Encoding.UTF8.GetString(buffer, 0, length);
-                    stringBuilder.Append(str2);
+                    length = responseStream.Read(buffer, 0, buffer.Length);
+                    if (length != 0)
+                    {
+                        str2 = Encoding.UTF8.GetString(buffer, 0, length);
+                        stringBuilder.Append(str2);
+                    }
                 }
+                while (length > 0);
+                httpWebResponse.Close();
+                responseStream.Close();
+                string conv_text = this.getTranslatedText(stringBuilder.ToString());
+                string roman = string.Empty;
+                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(str1) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
+                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(str1) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
+
+
+                // With instant translation, the translation of an older edit is dropped.
+                if (str1 == this.text2beConverted) this.SetFormVisible(conv_text, roman);
             }
-            while (length > 0);
-            httpWebResponse.Close();
-            responseStream.Close();
-            string conv_text = this.getTranslatedText(stringBuilder.ToString());
-            string roman = string.Empty;
-            if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + str1 + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
-            else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + str1 + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
-
-
-            this.SetFormVisible(conv_text, roman);
+            catch (WebException e)
+            {
+                // A request whose thread is aborted shows no message.
+                if (e.InnerException is ThreadAbortException) return;
+                base.Invoke(new MethodInvoker(delegate
+                {
+                    ((Control)this.touchPictureButton1).Text = "Translate";
+                    Cursor.Current = Cursors.Default;
+                    MessageBox.Show(e.Message);
+                }));
+            }
+            finally
+            {
+                // A request whose thread is aborted gives back its connection here.
+                httpWebRequest.Abort();
+            }
         }
 
         //Invoke
@@ -211,11 +231,15 @@ namespace GooTranslate2
                         myText3Dimensions.Height = myText3Dimensions.Height * remainder + 2;
                     }
                     myListItem.Ht3 = myText3Dimensions.Height;
+                    g3.Dispose();
                     myListItem.Height = (int)myText1Dimensions.Height + (int)myText2Dimensions.Height + (int)myText3Dimensions.Height;
 
                 }
                 else myListItem.Height = (int)myText1Dimensions.Height + (int)myText2Dimensions.Height; 
                 myListItem.Height +=10;
+                g.Dispose();
+                g2.Dispose();
+                font.Dispose();
 
                 if (text2beConverted != "") this.touchListBox1.Items.Insert(0, (TouchListItem)myListItem);
                 else this.touchListBox1.Items.Clear();
@@ -238,33 +262,42 @@ namespace GooTranslate2
             byte[] buffer = new byte[8192];
 
             if (!useSub)
-            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + this.text2beConverted + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
+            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
             else
-            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + this.text2beConverted + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
+            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
 
-            HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-            Stream responseStream = httpWebResponse.GetResponseStream();
-            string str2 = (string)null;
-            int length;
-            do
+            try
             {
-                length = responseStream.Read(buffer, 0, buffer.Length);
-                if (length != 0)
+                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                Stream responseStream = httpWebResponse.GetResponseStream();
+                string str2 = (string)null;
+                int length;
+                do
                 {
-                    str2 = Encoding.UTF8.GetString(buffer, 0, length);
-                    stringBuilder.Append(str2);
+                    length = responseStream.Read(buffer, 0, buffer.Length);
+                    if (length != 0)
+                    {
+                        str2 = Encoding.UTF8.GetString(buffer, 0, length);
+                        stringBuilder.Append(str2);
+                    }
                 }
+                while (length > 0);
+                httpWebResponse.Close();
+                responseStream.Close();
+                string conv_text = this.getTranslatedText(stringBuilder.ToString());
+                string roman = string.Empty;
+            
+                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(text) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
+                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(text) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
+            
+                this.SetConvText(conv_text, roman);
             }
-            while (length > 0);
-            httpWebResponse.Close();
-            responseStream.Close();
-            string conv_text = this.getTranslatedText(stringBuilder.ToString());
-            string roman = string.Empty;
-            
-            if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + text + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
-            else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + text + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
-            
-            this.SetConvText(conv_text, roman);
+            catch (WebException e)
+            {
+                this.fromSubLanCode = string.Empty;
+                this.toSubLanCode = string.Empty;
+                MessageBox.Show(e.Message);
+            }
         }
 
         private string getRoman(string p)
@@ -278,8 +311,16 @@ namespace GooTranslate2
             httpWebRequest.UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 6.1; en-US; rv:1.9.2.3) Gecko/20100401 Firefox/3.6.3";
             httpWebRequest.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
 
-            using (var webResponse = (HttpWebResponse)httpWebRequest.GetResponse())
-                stringBuilder.Append(new StreamReader(webResponse.GetResponseStream()).ReadToEnd());
+            try
+            {
+                using (var webResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                    stringBuilder.Append(new StreamReader(webResponse.GetResponseStream()).ReadToEnd());
+            }
+            finally
+            {
+                // A request whose thread is aborted gives back its connection here.
+                httpWebRequest.Abort();
+            }
 
             string temp = string.Empty;
             try
@@ -462,11 +503,15 @@ namespace GooTranslate2
                     myText3Dimensions.Height = myText3Dimensions.Height * (remainder + 2);
                 }
                 myListItem.Ht3 = myText3Dimensions.Height;
+                g3.Dispose();
                 myListItem.Height = (int)myText1Dimensions.Height + (int)myText2Dimensions.Height + (int)myText3Dimensions.Height;
 
             }
             else myListItem.Height = (int)myText1Dimensions.Height + (int)myText2Dimensions.Height; 
             myListItem.Height +=10;
+            g.Dispose();
+            g2.Dispose();
+            font.Dispose();
             
             this.touchListBox1.Items.Insert(0, (TouchListItem)myListItem);
             this.touchListBox1.UpdateList();
@@ -511,7 +556,15 @@ namespace GooTranslate2
                 {
                     string p = ((MyListItem)sender).SubText.ToString();
                     Cursor.Current = Cursors.WaitCursor;
-                    this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + SynqIt.HttpUtility.UrlEncode(p) + "&tl=" + ((MyListItem)sender).Tag.ToString());
+                    try
+                    {
+                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + SynqIt.HttpUtility.UrlEncode(p) + "&tl=" + ((MyListItem)sender).Tag.ToString());
+                    }
+                    catch (WebException exception)
+                    {
+                        File.Delete("\\Windows\\out.mp3");
+                        MessageBox.Show(exception.Message);
+                    }
                     Cursor.Current = Cursors.Default;
                     string path = "\\Windows\\out.mp3";
                     if (File.Exists(path))
@@ -563,20 +616,27 @@ namespace GooTranslate2
 
             byte[] buffer = new byte[4096];
             //Write the Download
-            int bytesRead = httpRespStream.Read(buffer, 0, buffer.Length);
-            while (bytesRead > 0)
+            try
             {
-                fileStream.Write(buffer, 0, bytesRead);
-                bytesRead = httpRespStream.Read(buffer, 0, buffer.Length);
+                int bytesRead = httpRespStream.Read(buffer, 0, buffer.Length);
+                while (bytesRead > 0)
+                {
+                    fileStream.Write(buffer, 0, bytesRead);
+                    bytesRead = httpRespStream.Read(buffer, 0, buffer.Length);
+                }
             }
-            fileStream.Close();
-            httpRespStream.Close();
+            finally
+            {
+                fileStream.Close();
+                httpRespStream.Close();
+            }
         }
 
         private string getTranslatedText(string p)
         {
             MatchCollection matchCol = Regex.Matches(p, "\"translatedText\":\\s*(.*?)}",
                         RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            if (matchCol.Count == 0) throw new WebException("The answer holds no translation");
 
             string temp = matchCol[0].Groups[1].Value.Trim();
             temp = temp.Trim();

@@ -207,7 +207,7 @@ namespace GooTranslate2
                     }
                     else
                     {
-                        Lines.Add(newTxt);
+                        if (newTxt != "") Lines.Add(newTxt);
                         newTxt = word;
                         lineLength = word.Length;
                     }

@@ -320,13 +320,19 @@ namespace GooTranslate2
             Stream ReadStream = webResp.GetResponseStream();
             FileStream WriteStream = new FileStream(localFile, FileMode.Create);
             byte[] Buffer = new byte[4096];
-            int nFetched = ReadStream.Read(Buffer, 0, Buffer.Length);
-            while (nFetched > 0){
-                WriteStream.Write(Buffer, 0, nFetched);
-                nFetched = ReadStream.Read(Buffer, 0, Buffer.Length);
+            try
+            {
+                int nFetched = ReadStream.Read(Buffer, 0, Buffer.Length);
+                while (nFetched > 0){
+                    WriteStream.Write(Buffer, 0, nFetched);
+                    nFetched = ReadStream.Read(Buffer, 0, Buffer.Length);
+                }
             }
-            WriteStream.Close();
-            ReadStream.Close();
+            finally
+            {
+                WriteStream.Close();
+                ReadStream.Close();
+            }
         }
         private void sendSms_OnItemClick(Object sender, ItemEventArgs e)
         {

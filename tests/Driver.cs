@@ -24,6 +24,8 @@ namespace GooTranslate2.Tests
                 RedirectStandardOutput = true
             });
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", int.Parse(process.StandardOutput.ReadLine()));
+            // Mono locks the web classes for good when a thread is aborted while they first start: start them here.
+            new WebClient().DownloadString("http://translate.google.com/translate_a/t?text=a&hl=en&tl=es");
         }
 
         public void Dispose()

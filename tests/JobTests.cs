@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
@@ -52,6 +54,19 @@ namespace GooTranslate2.Tests
                 Assert.Equal("", row.Roman);
                 Assert.Equal("es", row.Tag);
                 Assert.Equal("Translate", translate.Text);
+
+                // A language pair the service lacks: its error is shown, the list stays.
+                form.toLanCode = "de";
+                bool told = false;
+                Answer<Form>(message =>
+                {
+                    told = true;
+                    message.Close();
+                });
+                Click(translate);
+                WaitFor(() => told && !form.t.IsAlive);
+                Assert.Equal("Translate", translate.Text);
+                Assert.Single(list.Items);
             }
         }
 
@@ -66,6 +81,10 @@ namespace GooTranslate2.Tests
                 Assert.Matches(@"\p{IsCyrillic}", row.SubText);
                 Assert.Matches("^[A-Za-z]", row.Roman);
                 Assert.DoesNotMatch(@"\p{IsCyrillic}", row.Roman);
+
+                row = Translate(form, "Где библиотека & музей?");
+                Assert.Contains("& музей", row.SubText);
+                Assert.Contains("& muzej", row.Roman);
             }
         }
 
@@ -82,6 +101,16 @@ namespace GooTranslate2.Tests
                 WaitFor(() => !form.t.IsAlive);
                 Application.DoEvents();
                 Assert.Empty(Field<TouchListBox>(form, "touchListBox1").Items);
+
+                // Dropped requests give their connections back.
+                foreach (int request in new[] { 1, 2 })
+                {
+                    Click(translate);
+                    Thread.Sleep(50);
+                    Click(translate);
+                    WaitFor(() => !form.t.IsAlive);
+                }
+                Assert.Contains("biblioteca", Translate(form, "Where is the library?").SubText);
             }
         }
 
@@ -166,6 +195,16 @@ namespace GooTranslate2.Tests
                 WaitFor(() => !form.t.IsAlive);
                 Assert.Single(list.Items);
 
+                // Quick edits, a letter at a time: no row shows an older edit's translation.
+                TouchListItem last = list.Items[0];
+                foreach (int length in Enumerable.Range(1, 10)) box.TextBoxText = "The museum".Substring(0, length);
+                WaitFor(() =>
+                {
+                    Assert.Contains(list.Items[0] == last ? "biblioteca" : "museo", ((MyListItem)list.Items[0]).SubText);
+                    return !form.t.IsAlive;
+                });
+                Assert.Equal("Phrase (EN):The museum", ((MyListItem)list.Items[0]).Text);
+
                 box.TextBoxText = "";
                 Assert.Empty(list.Items);
             }
@@ -202,6 +241,33 @@ namespace GooTranslate2.Tests
                 Answer<languages>(dialog => ClickItem(Field<TouchListBox>(dialog, "langList"), 0));
                 ClickItem(Field<TouchListBox>(form, "touchListBox1"), 0);
                 Assert.Equal("RIFF", new string(File.ReadAllText("\\Windows\\out.mp3").Take(4).ToArray()));
+
+                // With the network down the error is told, and the last speech isn't played again.
+                IWebProxy services = WebRequest.DefaultWebProxy;
+                TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+                closed.Start();
+                closed.Stop();
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)closed.LocalEndpoint).Port);
+                bool told = false;
+                try
+                {
+                    Answer<languages>(dialog =>
+                    {
+                        Answer<Form>(message =>
+                        {
+                            told = true;
+                            message.Close();
+                        });
+                        ClickItem(Field<TouchListBox>(dialog, "langList"), 0);
+                    });
+                    ClickItem(Field<TouchListBox>(form, "touchListBox1"), 0);
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = services;
+                }
+                Assert.True(told);
+                Assert.False(File.Exists("\\Windows\\out.mp3"));
             }
         }
 
@@ -285,7 +351,7 @@ namespace GooTranslate2.Tests
         {
             using (Form1 form = Start())
             {
-                MyListItem row = Translate(form, "Where is the library?");
+                MyListItem row = Translate(form, "Where is the library & the museum?");
                 int languagesListed = 0;
                 Answer<languages>(dialog =>
                 {
@@ -301,9 +367,26 @@ namespace GooTranslate2.Tests
                 MyListItem top = (MyListItem)list.Items[0];
                 Assert.Equal("Phrase (ES):" + row.SubText, top.Text);
                 Assert.Equal("Translation (FR):", top.TText);
-                Assert.Contains("bibliothèque", top.SubText);
+                Assert.Contains("bibliothèque & le musée", top.SubText);
                 Assert.Equal("fr", top.Tag);
                 Assert.False(row.Selected);
+
+                // Into German, which the service lacks: its error is shown, the list stays.
+                bool told = false;
+                Answer<languages>(dialog =>
+                {
+                    TouchListBox menu = Field<TouchListBox>(dialog, "langList");
+                    ClickItem(menu, 3);
+                    Answer<Form>(message =>
+                    {
+                        told = true;
+                        message.Close();
+                    });
+                    ClickItem(menu, 20);
+                });
+                ClickItem(list, 0);
+                Assert.True(told);
+                Assert.Equal(2, list.Items.Count);
             }
         }
 
