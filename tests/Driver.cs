@@ -81,6 +81,18 @@ namespace GooTranslate2.Tests
             timer.Start();
         }
 
+        // Closes the next message box once it is open; the check it returns tells whether one was.
+        public static Func<bool> CloseMessage()
+        {
+            bool shown = false;
+            Answer<Form>(message =>
+            {
+                shown = true;
+                message.Close();
+            });
+            return () => shown;
+        }
+
         public static void WaitFor(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();

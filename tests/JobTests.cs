@@ -57,14 +57,9 @@ namespace GooTranslate2.Tests
 
                 // A language pair the service lacks: its error is shown, the list stays.
                 form.toLanCode = "de";
-                bool told = false;
-                Answer<Form>(message =>
-                {
-                    told = true;
-                    message.Close();
-                });
+                Func<bool> told = CloseMessage();
                 Click(translate);
-                WaitFor(() => told && !form.t.IsAlive);
+                WaitFor(() => told() && !form.t.IsAlive);
                 Assert.Equal("Translate", translate.Text);
                 Assert.Single(list.Items);
             }
@@ -248,16 +243,12 @@ namespace GooTranslate2.Tests
                 closed.Start();
                 closed.Stop();
                 WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)closed.LocalEndpoint).Port);
-                bool told = false;
+                Func<bool> told = null;
                 try
                 {
                     Answer<languages>(dialog =>
                     {
-                        Answer<Form>(message =>
-                        {
-                            told = true;
-                            message.Close();
-                        });
+                        told = CloseMessage();
                         ClickItem(Field<TouchListBox>(dialog, "langList"), 0);
                     });
                     ClickItem(Field<TouchListBox>(form, "touchListBox1"), 0);
@@ -266,7 +257,7 @@ namespace GooTranslate2.Tests
                 {
                     WebRequest.DefaultWebProxy = services;
                 }
-                Assert.True(told);
+                Assert.True(told());
                 Assert.False(File.Exists("\\Windows\\out.mp3"));
             }
         }
@@ -308,18 +299,14 @@ namespace GooTranslate2.Tests
             using (Form1 form = Start())
             {
                 MyListItem row = Translate(form, "Where is the library?");
-                bool told = false;
+                Func<bool> told = null;
                 Answer<languages>(dialog =>
                 {
                     ClickItem(Field<TouchListBox>(dialog, "langList"), 1);
-                    Answer<Form>(message =>
-                    {
-                        told = true;
-                        message.Close();
-                    });
+                    told = CloseMessage();
                 });
                 ClickItem(Field<TouchListBox>(form, "touchListBox1"), 0);
-                Assert.True(told);
+                Assert.True(told());
                 Assert.Equal(row.SubText, Clipboard.GetText());
             }
         }
@@ -372,20 +359,16 @@ namespace GooTranslate2.Tests
                 Assert.False(row.Selected);
 
                 // Into German, which the service lacks: its error is shown, the list stays.
-                bool told = false;
+                Func<bool> told = null;
                 Answer<languages>(dialog =>
                 {
                     TouchListBox menu = Field<TouchListBox>(dialog, "langList");
                     ClickItem(menu, 3);
-                    Answer<Form>(message =>
-                    {
-                        told = true;
-                        message.Close();
-                    });
+                    told = CloseMessage();
                     ClickItem(menu, 20);
                 });
                 ClickItem(list, 0);
-                Assert.True(told);
+                Assert.True(told());
                 Assert.Equal(2, list.Items.Count);
             }
         }
