@@ -8,6 +8,7 @@ using System.Text;
 using System.Net;
 using System.IO;
 using System.Threading;
+using System.Web;
 using mirabyte.Mobile.TouchControls2;
 using Microsoft.WindowsCE.Forms;
 using System.Runtime.InteropServices;
@@ -120,9 +121,9 @@ namespace GooTranslate2
 
             HttpWebRequest httpWebRequest;
             if (!useSub)
-                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
+                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
             else
-                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
+                httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
 
             try
             {
@@ -144,8 +145,8 @@ namespace GooTranslate2
                 responseStream.Close();
                 string conv_text = this.getTranslatedText(stringBuilder.ToString());
                 string roman = string.Empty;
-                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(str1) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
-                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(str1) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
+                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(str1) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
+                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(str1) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
 
 
                 // With instant translation, the translation of an older edit is dropped.
@@ -262,9 +263,9 @@ namespace GooTranslate2
             byte[] buffer = new byte[8192];
 
             if (!useSub)
-            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
+            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromLanCode + "|" + this.toLanCode);
             else
-            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + SynqIt.HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
+            httpWebRequest = (HttpWebRequest)WebRequest.Create("http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&q=" + HttpUtility.UrlEncode(this.text2beConverted) + "&langpair=" + this.fromSubLanCode + "|" + this.toSubLanCode);
 
             try
             {
@@ -287,8 +288,8 @@ namespace GooTranslate2
                 string conv_text = this.getTranslatedText(stringBuilder.ToString());
                 string roman = string.Empty;
             
-                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(text) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
-                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + SynqIt.HttpUtility.UrlEncode(text) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
+                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(text) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
+                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(text) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
             
                 this.SetConvText(conv_text, roman);
             }
@@ -558,7 +559,7 @@ namespace GooTranslate2
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
-                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + SynqIt.HttpUtility.UrlEncode(p) + "&tl=" + ((MyListItem)sender).Tag.ToString());
+                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + HttpUtility.UrlEncode(p) + "&tl=" + ((MyListItem)sender).Tag.ToString());
                     }
                     catch (WebException exception)
                     {
