@@ -65,7 +65,7 @@ namespace GooTranslate2
         {
             this.inputPanel1.Enabled = false;
             languages languages = new languages(this.touchPictureButton2.Text, this.fromLanCode);
-            int num = (int)languages.ShowDialog();
+            languages.ShowDialog();
             this.touchPictureButton2.Text = languages.langFullName;
             this.fromLanCode = languages.langFullCode;
         }
@@ -74,7 +74,7 @@ namespace GooTranslate2
         {
             this.inputPanel1.Enabled = false;
             languages languages = new languages(this.touchPictureButton3.Text, this.toLanCode);
-            int num = (int)languages.ShowDialog();
+            languages.ShowDialog();
             this.touchPictureButton3.Text = languages.langFullName;
             this.toLanCode = languages.langFullCode;
         }
@@ -83,7 +83,7 @@ namespace GooTranslate2
         {
             if (this.touchTextBox1.TextBoxText.Length < 1) return;
             
-            if (((Control)(TouchPictureButton)sender).Text == "Translate")
+            if (((TouchPictureButton)sender).Text == "Translate")
             {
                 this.inputPanel1.Enabled = false;
 
@@ -95,8 +95,7 @@ namespace GooTranslate2
                 this.useSub = false;
 
 
-                ThreadStart myThreadDelegate = new ThreadStart(this.getText);
-                t = new Thread(myThreadDelegate);
+                t = new Thread(this.getText);
                 t.Start();
 
                 
@@ -104,11 +103,11 @@ namespace GooTranslate2
                 this.touchPictureButton1.Text = "Cancel Request";
                 this.menuItem1.Enabled = true;
             }
-            else if (((Control)(TouchPictureButton)sender).Text == "Cancel Request")
+            else if (((TouchPictureButton)sender).Text == "Cancel Request")
             {
                 t.Abort();
                 Cursor.Current = Cursors.Default;
-                ((Control)this.touchPictureButton1).Text = "Translate";
+                this.touchPictureButton1.Text = "Translate";
             }
         }
 
@@ -129,15 +128,13 @@ namespace GooTranslate2
             {
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 Stream responseStream = httpWebResponse.GetResponseStream();
-                string str2 = (string)null;
                 int length;
                 do
                 {
                     length = responseStream.Read(buffer, 0, buffer.Length);
                     if (length != 0)
                     {
-                        str2 = Encoding.UTF8.GetString(buffer, 0, length);
-                        stringBuilder.Append(str2);
+                        stringBuilder.Append(Encoding.UTF8.GetString(buffer, 0, length));
                     }
                 }
                 while (length > 0);
@@ -158,7 +155,7 @@ namespace GooTranslate2
                 if (e.InnerException is ThreadAbortException) return;
                 base.Invoke(new MethodInvoker(delegate
                 {
-                    ((Control)this.touchPictureButton1).Text = "Translate";
+                    this.touchPictureButton1.Text = "Translate";
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show(e.Message);
                 }));
@@ -186,24 +183,24 @@ namespace GooTranslate2
                 MyListItem myListItem = new MyListItem(this.touchListBox1);
 
                 if (toSubLanCode == string.Empty) myListItem.Text = "Phrase (" + this.fromLanCode.ToUpper() + "):" + text2beConverted;
-                else myListItem.Text = "Phrase (" + this.fromSubLanCode.ToUpper() + "):" + text2beConverted; ;
+                else myListItem.Text = "Phrase (" + this.fromSubLanCode.ToUpper() + "):" + text2beConverted;
                 
                 myListItem.ShowSubText = true;
                 myListItem.SubText = convText.Replace("\\u0026#39;", "'");
                 myListItem.Roman = roman;
                 myListItem.TextFontColor = Color.Gray;
                 myListItem.SubTextFontColor = Color.Black;
-                if (toSubLanCode == string.Empty) myListItem.Tag = (object)this.toLanCode;
-                else myListItem.Tag = (object)this.toSubLanCode;
+                if (toSubLanCode == string.Empty) myListItem.Tag = this.toLanCode;
+                else myListItem.Tag = this.toSubLanCode;
                 myListItem.OnItemClick += new TouchListItem.ItemClick(this.subMenu1_OnItemClick);
 
 
                 Graphics g = this.CreateGraphics();
                 Font font = new Font("Calibri", 9, FontStyle.Bold);
                 SizeF myText1Dimensions = g.MeasureString(myListItem.Text, font);
-                if (myText1Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+                if (myText1Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                 {
-                    float remainder = myText1Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                    float remainder = myText1Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                     myText1Dimensions.Height = myText1Dimensions.Height * remainder + 2;
                 }
                 myListItem.Ht1 = myText1Dimensions.Height;
@@ -214,9 +211,9 @@ namespace GooTranslate2
                 else translation = "Translation (" + this.toSubLanCode.ToUpper() + "):";
                 myListItem.TText = translation;
                 SizeF myText2Dimensions = g2.MeasureString(translation + myListItem.SubText, font);
-                if (myText2Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+                if (myText2Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                 {
-                    float remainder = myText2Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                    float remainder = myText2Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                     myText2Dimensions.Height = myText2Dimensions.Height * remainder + 2;
                 }
                 myListItem.Ht2 = myText2Dimensions.Height;
@@ -226,9 +223,9 @@ namespace GooTranslate2
                     Graphics g3 = this.CreateGraphics();
                     string roroman = "Romanization (beta) : " + myListItem.Roman;
                     SizeF myText3Dimensions = g3.MeasureString(roroman, font);
-                    if (myText3Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+                    if (myText3Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                     {
-                        float remainder = myText3Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                        float remainder = myText3Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                         myText3Dimensions.Height = myText3Dimensions.Height * remainder + 2;
                     }
                     myListItem.Ht3 = myText3Dimensions.Height;
@@ -242,13 +239,13 @@ namespace GooTranslate2
                 g2.Dispose();
                 font.Dispose();
 
-                if (text2beConverted != "") this.touchListBox1.Items.Insert(0, (TouchListItem)myListItem);
+                if (text2beConverted != "") this.touchListBox1.Items.Insert(0, myListItem);
                 else this.touchListBox1.Items.Clear();
                 this.touchListBox1.UpdateList();
 
                 this.fromSubLanCode = string.Empty;
                 this.toSubLanCode = string.Empty;
-                ((Control)this.touchPictureButton1).Text = "Translate";
+                this.touchPictureButton1.Text = "Translate";
                 Cursor.Current = Cursors.Default;
             }
         }
@@ -271,15 +268,13 @@ namespace GooTranslate2
             {
                 HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 Stream responseStream = httpWebResponse.GetResponseStream();
-                string str2 = (string)null;
                 int length;
                 do
                 {
                     length = responseStream.Read(buffer, 0, buffer.Length);
                     if (length != 0)
                     {
-                        str2 = Encoding.UTF8.GetString(buffer, 0, length);
-                        stringBuilder.Append(str2);
+                        stringBuilder.Append(Encoding.UTF8.GetString(buffer, 0, length));
                     }
                 }
                 while (length > 0);
@@ -330,14 +325,13 @@ namespace GooTranslate2
                         RegexOptions.Multiline | RegexOptions.IgnoreCase);
 
                 temp = matchCol[0].Groups[1].Value.Trim();
-                temp = temp.Trim();
                 temp = temp.Remove(0, 1);
                 temp = temp.Remove(temp.Length - 1, 1);
 
                 
  
             }
-            catch (ArgumentOutOfRangeException e)
+            catch (ArgumentOutOfRangeException)
             {
                 temp = "";
             }
@@ -445,8 +439,6 @@ namespace GooTranslate2
                 temp = temp.Replace("r̥", "r");
             }
 
-            temp = temp.ToString();
-
             return temp;
         }
 
@@ -458,24 +450,24 @@ namespace GooTranslate2
             MyListItem myListItem = new MyListItem(this.touchListBox1);
 
             if (toSubLanCode == string.Empty) myListItem.Text = "Phrase (" + this.fromLanCode.ToUpper() + "):" + text2beConverted;
-            else myListItem.Text = "Phrase (" + this.fromSubLanCode.ToUpper() + "):" + text2beConverted; ;
+            else myListItem.Text = "Phrase (" + this.fromSubLanCode.ToUpper() + "):" + text2beConverted;
             
             myListItem.ShowSubText = true;
             myListItem.SubText = convText.Replace("\\u0026#39;", "'");
             myListItem.Roman = roman;
             myListItem.TextFontColor = Color.Gray;
             myListItem.SubTextFontColor = Color.Black;
-            if (toSubLanCode == string.Empty) myListItem.Tag = (object)this.toLanCode;
-            else myListItem.Tag = (object)this.toSubLanCode;
+            if (toSubLanCode == string.Empty) myListItem.Tag = this.toLanCode;
+            else myListItem.Tag = this.toSubLanCode;
             myListItem.OnItemClick += new TouchListItem.ItemClick(this.subMenu1_OnItemClick);
 
 
             Graphics g = this.CreateGraphics();
             Font font = new Font("Arial", 8, FontStyle.Bold);
             SizeF myText1Dimensions = g.MeasureString(myListItem.Text, font);
-            if (myText1Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+            if (myText1Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
             {
-                float remainder = myText1Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                float remainder = myText1Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                 myText1Dimensions.Height = myText1Dimensions.Height * (remainder + 2);
             }
             myListItem.Ht1 = myText1Dimensions.Height;
@@ -486,9 +478,9 @@ namespace GooTranslate2
             else translation = "Translation (" + this.toSubLanCode.ToUpper() + "):";
             myListItem.TText = translation;
             SizeF myText2Dimensions = g2.MeasureString(translation + myListItem.SubText, font);
-            if (myText2Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+            if (myText2Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
             {
-                float remainder = myText2Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                float remainder = myText2Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                 myText2Dimensions.Height = myText2Dimensions.Height * (remainder + 2);
             }
             myListItem.Ht2 = myText2Dimensions.Height;
@@ -498,9 +490,9 @@ namespace GooTranslate2
                 Graphics g3 = this.CreateGraphics();
                 string roroman = "Romanization (beta) : " + myListItem.Roman;
                 SizeF myText3Dimensions = g3.MeasureString(roroman, font);
-                if (myText3Dimensions.Width > float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()))
+                if (myText3Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                 {
-                    float remainder = myText3Dimensions.Width / (float.Parse(Screen.PrimaryScreen.WorkingArea.Width.ToString()));
+                    float remainder = myText3Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
                     myText3Dimensions.Height = myText3Dimensions.Height * (remainder + 2);
                 }
                 myListItem.Ht3 = myText3Dimensions.Height;
@@ -514,7 +506,7 @@ namespace GooTranslate2
             g2.Dispose();
             font.Dispose();
             
-            this.touchListBox1.Items.Insert(0, (TouchListItem)myListItem);
+            this.touchListBox1.Items.Insert(0, myListItem);
             this.touchListBox1.UpdateList();
 
             this.fromSubLanCode = string.Empty;
@@ -534,14 +526,14 @@ namespace GooTranslate2
                     languages = new languages(false, ((MyListItem)sender).Tag.ToString(), true);
                 }
             
-            int num = (int)languages.ShowDialog();
+            languages.ShowDialog();
             if (!languages.closed && !languages.sms && !languages.play && !languages.copy)
             {
                 if (!languages.dontProcessSubLang)
                 {
                     this.toSubLanCode = languages.langFullCode;
                     this.fromSubLanCode = ((MyListItem)sender).Tag.ToString();
-                    this.openConnection(((MyListItem)sender).SubText.ToString(), true);
+                    this.openConnection(((MyListItem)sender).SubText, true);
                 }
                 Cursor.Current = Cursors.Default;
             }
@@ -550,12 +542,12 @@ namespace GooTranslate2
                 if (languages.sms)
                 {
                     Microsoft.WindowsMobile.PocketOutlook.SmsMessage sms = new Microsoft.WindowsMobile.PocketOutlook.SmsMessage();
-                    sms.Body = ((MyListItem)sender).SubText.ToString();
+                    sms.Body = ((MyListItem)sender).SubText;
                     Microsoft.WindowsMobile.PocketOutlook.MessagingApplication.DisplayComposeForm(sms);
                 }
                 else if (languages.play)
                 {
-                    string p = ((MyListItem)sender).SubText.ToString();
+                    string p = ((MyListItem)sender).SubText;
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
@@ -570,12 +562,12 @@ namespace GooTranslate2
                     string path = "\\Windows\\out.mp3";
                     if (File.Exists(path))
                     {
-                        IntPtr o = SndPlaySync(path, 0);
+                        SndPlaySync(path, 0);
                     }
                 }
                 else if (languages.copy)
                 {
-                    string p = ((MyListItem)sender).SubText.ToString();
+                    string p = ((MyListItem)sender).SubText;
                     Clipboard.SetDataObject(p);
                     MessageBox.Show("Text Copied");
                 }
@@ -640,10 +632,9 @@ namespace GooTranslate2
             if (matchCol.Count == 0) throw new WebException("The answer holds no translation");
 
             string temp = matchCol[0].Groups[1].Value.Trim();
-            temp = temp.Trim();
             temp = temp.Remove(0, 1);
             temp = temp.Remove(temp.Length - 1, 1);
-            return temp.ToString();
+            return temp;
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -693,8 +684,7 @@ namespace GooTranslate2
                     text2beConverted = text2beConverted.Trim();
                     if (text2beConverted.Length >= 1)
                     {
-                        ThreadStart myThreadDelegate = new ThreadStart(this.getText);
-                        t = new Thread(myThreadDelegate);
+                        t = new Thread(this.getText);
                         t.Start();
                     }
                 }

@@ -127,7 +127,6 @@ namespace GooTranslate2
             Font tt2 = new Font("Calibri", 7, FontStyle.Regular);
             
             Rectangle clip = e.ClipRectangle;
-            var rect = clip;
             var t = new SolidBrush(Color.Sienna);
             var t1 = new SolidBrush(Color.Gray);
             var t2 = new SolidBrush(Color.FromArgb(208, 43, 85));
@@ -151,7 +150,7 @@ namespace GooTranslate2
             graphics.DrawRectangle(new Pen(Color.FromArgb(255, 255, 255)), clip);
 
             // Bands span the screen working width minus 15, not the clip width.
-            Rectangle rect1 = new Rectangle(rect.Left + 2, rect.Top + 2, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)hit2);
+            Rectangle rect1 = new Rectangle(clip.Left + 2, clip.Top + 2, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)hit2);
 
             // Translation and subtext are joined with no separator.
             graphics.DrawString(transText + subText, tt1, t2, rect1);
@@ -166,7 +165,6 @@ namespace GooTranslate2
             // The romanization band is drawn only when there is romanization text.
             if (roman != "")
             {
-                SolidBrush t4 = new SolidBrush(Color.Silver);
                 graphics.DrawString("Romanization (beta) : " + roman, tt2, t3, rect3);
             }
 
@@ -215,9 +213,6 @@ namespace GooTranslate2
             }
             if (newTxt != "")
                 Lines.Add(newTxt);
-
-            string[] ss = new string[Lines.Count];
-            Lines.CopyTo(ss, 0);
             return Lines;
         } 
     }

@@ -103,9 +103,6 @@ namespace GooTranslate2
             langFullCode = langCode;
 
             // Select the nearby language in list
-            TouchListDefaultItem b = 
-                new TouchListDefaultItem(langList);
-            b.Text = langFullCode;
             int i = -1;
             foreach (KeyValuePair<string, string> L in myList)
             {
@@ -223,8 +220,8 @@ namespace GooTranslate2
 
                 MyItem.ShowSubText = true;
                 MyItem.Height = 86;
-                MyItem.Text = myList[i].Key.ToString();
-                MyItem.Tag = myList[i].Value.ToString();
+                MyItem.Text = myList[i].Key;
+                MyItem.Tag = myList[i].Value;
 
                 if (!voiceNotSupported.Contains(MyItem.Tag)) 
                 {
@@ -351,7 +348,7 @@ namespace GooTranslate2
         }
         private void subMenu1_OnItemClick(Object sender, ItemEventArgs e)
         {            
-            string langName = ((TouchListDefaultItem)sender).Text.ToString();
+            string langName = ((TouchListDefaultItem)sender).Text;
             string langCode = ((TouchListDefaultItem)sender).Tag.ToString();
 
             langFullName = langName;
