@@ -231,7 +231,7 @@ namespace GooTranslate2
             this.touchTextBox1.TextBoxBorderStyle = mirabyte.Mobile.TouchControls2.TextBoxBorderStyle.Sunken;
             this.touchTextBox1.TextBoxText = "";
             this.touchTextBox1.WordWrap = true;
-            this.touchTextBox1.Click += new System.EventHandler(this.touchTextBox1_GotFocustouchTextBox1_Click);
+            this.touchTextBox1.Click += new System.EventHandler(this.touchTextBox1_Click);
             this.touchTextBox1.TextBoxTextChanged += new System.EventHandler(this.touchTextBox1_TextBoxTextChanged);
             this.touchTextBox1.GotFocus += new System.EventHandler(this.touchTextBox1_GotFocus);
             // 

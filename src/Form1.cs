@@ -21,7 +21,7 @@ namespace GooTranslate2
         [DllImport("aygshell.dll", SetLastError = true)]
         static extern IntPtr SndPlaySync(string Path, UInt32 Flags);
 
-        private delegate void SetFormVisibleCallBack(string convText, string roman);
+        private delegate void ShowTranslationCallBack(string convText, string roman);
 
         public Thread t;
 
@@ -37,11 +37,11 @@ namespace GooTranslate2
         public Form1()
         {
             InitializeComponent();
-            this.touchTextBox1.ExtraButton1Clicked += new EventHandler(this.touchPictureButton5_Click);
+            this.touchTextBox1.ExtraButton1Clicked += new EventHandler(this.touchTextBox1_ExtraButton1Clicked);
             this.touchTextBox1.ExtraButton1 = AlphaImage.FromByteArray(GooTranslate2.Properties.Resources.del);
         }
 
-        private void touchPictureButton5_Click(object sender, EventArgs e)
+        private void touchTextBox1_ExtraButton1Clicked(object sender, EventArgs e)
         {
             this.touchTextBox1.TextBoxText = "";
         }
@@ -147,7 +147,7 @@ namespace GooTranslate2
 
 
                 // With instant translation, the translation of an older edit is dropped.
-                if (str1 == this.text2beConverted) this.SetFormVisible(conv_text, roman);
+                if (str1 == this.text2beConverted) this.ShowTranslation(conv_text, roman);
             }
             catch (WebException e)
             {
@@ -168,11 +168,11 @@ namespace GooTranslate2
         }
 
         //Invoke
-        private void SetFormVisible(string convText, string roman)
+        private void ShowTranslation(string convText, string roman)
         {
             if (base.InvokeRequired)
             {
-                SetFormVisibleCallBack method = new SetFormVisibleCallBack(this.SetFormVisible);
+                ShowTranslationCallBack method = new ShowTranslationCallBack(this.ShowTranslation);
                 base.Invoke(method, new object[] { convText, roman });
             }
             else
@@ -192,7 +192,7 @@ namespace GooTranslate2
                 myListItem.SubTextFontColor = Color.Black;
                 if (toSubLanCode == string.Empty) myListItem.Tag = this.toLanCode;
                 else myListItem.Tag = this.toSubLanCode;
-                myListItem.OnItemClick += new TouchListItem.ItemClick(this.subMenu1_OnItemClick);
+                myListItem.OnItemClick += new TouchListItem.ItemClick(this.translation_OnItemClick);
 
 
                 Graphics g = this.CreateGraphics();
@@ -459,7 +459,7 @@ namespace GooTranslate2
             myListItem.SubTextFontColor = Color.Black;
             if (toSubLanCode == string.Empty) myListItem.Tag = this.toLanCode;
             else myListItem.Tag = this.toSubLanCode;
-            myListItem.OnItemClick += new TouchListItem.ItemClick(this.subMenu1_OnItemClick);
+            myListItem.OnItemClick += new TouchListItem.ItemClick(this.translation_OnItemClick);
 
 
             Graphics g = this.CreateGraphics();
@@ -513,7 +513,7 @@ namespace GooTranslate2
             this.toSubLanCode = string.Empty;
         }
 
-        private void subMenu1_OnItemClick(object sender, ItemEventArgs e)
+        private void translation_OnItemClick(object sender, ItemEventArgs e)
         {
             this.inputPanel1.Enabled = false;
             languages languages;
@@ -705,7 +705,7 @@ namespace GooTranslate2
             else useOne = false;
         }
 
-        private void touchTextBox1_GotFocustouchTextBox1_Click(object sender, EventArgs e)
+        private void touchTextBox1_Click(object sender, EventArgs e)
         {
             this.inputPanel1.Enabled = true;
         }

@@ -230,7 +230,7 @@ namespace GooTranslate2
 
                 MyItem.ShowLeftIcon = false;
                 MyItem.ShowRightIcon = true;
-                MyItem.OnItemClick += new TouchListItem.ItemClick(subMenu1_OnItemClick);
+                MyItem.OnItemClick += new TouchListItem.ItemClick(language_OnItemClick);
                 langList.Items.Add(MyItem);
             }
             langList.UpdateList();
@@ -346,7 +346,7 @@ namespace GooTranslate2
             initLangList();
             resizeListBox();
         }
-        private void subMenu1_OnItemClick(Object sender, ItemEventArgs e)
+        private void language_OnItemClick(Object sender, ItemEventArgs e)
         {            
             string langName = ((TouchListDefaultItem)sender).Text;
             string langCode = ((TouchListDefaultItem)sender).Tag.ToString();
