@@ -114,7 +114,7 @@ namespace GooTranslate2
         private void getText()
         {
             if (!useOne) Cursor.Current = Cursors.WaitCursor;
-            string str1 = this.text2beConverted;
+            string text = this.text2beConverted;
             StringBuilder stringBuilder = new StringBuilder();
             byte[] buffer = new byte[8192];
 
@@ -142,12 +142,12 @@ namespace GooTranslate2
                 responseStream.Close();
                 string conv_text = this.getTranslatedText(stringBuilder.ToString());
                 string roman = string.Empty;
-                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(str1) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
-                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(str1) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
+                if (!useSub) roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(text) + "&hl=" + this.fromLanCode + "&sl=auto&tl=" + this.toLanCode);
+                else roman = this.getRoman("http://translate.google.com/translate_a/t?client=t&text=" + HttpUtility.UrlEncode(text) + "&hl=" + this.fromSubLanCode + "&sl=auto&tl=" + this.toSubLanCode);
 
 
                 // With instant translation, the translation of an older edit is dropped.
-                if (str1 == this.text2beConverted) this.ShowTranslation(conv_text, roman);
+                if (text == this.text2beConverted) this.ShowTranslation(conv_text, roman);
             }
             catch (WebException e)
             {
@@ -221,8 +221,8 @@ namespace GooTranslate2
                 if (roman != "")
                 {
                     Graphics g3 = this.CreateGraphics();
-                    string roroman = "Romanization (beta) : " + myListItem.Roman;
-                    SizeF myText3Dimensions = g3.MeasureString(roroman, font);
+                    string romanization = "Romanization (beta) : " + myListItem.Roman;
+                    SizeF myText3Dimensions = g3.MeasureString(romanization, font);
                     if (myText3Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                     {
                         float remainder = myText3Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
@@ -296,13 +296,13 @@ namespace GooTranslate2
             }
         }
 
-        private string getRoman(string p)
+        private string getRoman(string url)
         {
             StringBuilder stringBuilder = new StringBuilder();
             byte[] buffer = new byte[8192];
 
 
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(p);
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.ContentType = "text/html";
             httpWebRequest.UserAgent = "Mozilla/5.0 (Windows; U; Windows NT 6.1; en-US; rv:1.9.2.3) Gecko/20100401 Firefox/3.6.3";
             httpWebRequest.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
@@ -386,21 +386,21 @@ namespace GooTranslate2
             Ż,ż,
             Ẓ,ẓ
              */
-            string data1 = " Ȧ,ȧ,  Ạ,ạ , Ặ,ặ , Ậ,ậ,  Ǡ,ǡ , Ḃ,ḃ , Ḅ,ḅ , Ċ,ċ , Ḋ,ḋ , Ḍ,ḍ , Ė,ė , Ẹ,ẹ , Ḟ,ḟ,  Ġ,ġ,  Ḣ,ḣ,  Ḥ,ḥ, I,i,  İ,i , I,ı,  Ị,ị , Ḳ,ḳ,  Ḷ,ḷ , Ṁ,ṁ , Ṃ,ṃ , Ṅ,ṅ , Ṇ,ṇ , Ȯ,ȯ , Ọ,ọ , Ợ,ợ,  Ṗ,ṗ , Ṙ,ṙ , Ṛ,ṛ , Ṡ,ṡ , Ṣ,ṣ , ẛ,  Ṫ,ṫ , Ṭ,ṭ , Ụ,ụ , Ự,ự,  Ṿ,ṿ,  Ẇ,ẇ,  Ẉ,ẉ,  Ẋ,ẋ,  Ẏ,ẏ,  Ỵ,ỵ,  Ż,ż,  Ẓ,ẓ";
-            string data2 = " A,a,  A,a , A,a , A,a,  A,a , B,b , B,b , C,c , D,d , D,d , E,e , E,e , F,f,  G,g,  H,h,  H,h, I,i,  I,i , I,i,  I,i , K,k,  L,l , M,m , M,m , N,n , N,n , O,o , O,o , O,o,  P,p , R,r , R,r , S,s , S,s , i,  T,t , T,t , U,u , U,u,  V,v,  W,w,  W,w,  X,x,  Y,y,  Y,y,  Z,z,  Z,z";
+            string accented = " Ȧ,ȧ,  Ạ,ạ , Ặ,ặ , Ậ,ậ,  Ǡ,ǡ , Ḃ,ḃ , Ḅ,ḅ , Ċ,ċ , Ḋ,ḋ , Ḍ,ḍ , Ė,ė , Ẹ,ẹ , Ḟ,ḟ,  Ġ,ġ,  Ḣ,ḣ,  Ḥ,ḥ, I,i,  İ,i , I,ı,  Ị,ị , Ḳ,ḳ,  Ḷ,ḷ , Ṁ,ṁ , Ṃ,ṃ , Ṅ,ṅ , Ṇ,ṇ , Ȯ,ȯ , Ọ,ọ , Ợ,ợ,  Ṗ,ṗ , Ṙ,ṙ , Ṛ,ṛ , Ṡ,ṡ , Ṣ,ṣ , ẛ,  Ṫ,ṫ , Ṭ,ṭ , Ụ,ụ , Ự,ự,  Ṿ,ṿ,  Ẇ,ẇ,  Ẉ,ẉ,  Ẋ,ẋ,  Ẏ,ẏ,  Ỵ,ỵ,  Ż,ż,  Ẓ,ẓ";
+            string plain = " A,a,  A,a , A,a , A,a,  A,a , B,b , B,b , C,c , D,d , D,d , E,e , E,e , F,f,  G,g,  H,h,  H,h, I,i,  I,i , I,i,  I,i , K,k,  L,l , M,m , M,m , N,n , N,n , O,o , O,o , O,o,  P,p , R,r , R,r , S,s , S,s , i,  T,t , T,t , U,u , U,u,  V,v,  W,w,  W,w,  X,x,  Y,y,  Y,y,  Z,z,  Z,z";
             
-            data1 = data1.Replace(" ", "");
-            data2 = data2.Replace(" ", "");
+            accented = accented.Replace(" ", "");
+            plain = plain.Replace(" ", "");
             int found = -1;
 
             foreach (char c in temp)
             {
                 if (c.ToString() != " ")
                 {
-                    if (data1.Contains(c))
+                    if (accented.Contains(c))
                     {
-                        found = data1.IndexOf(c);
-                        temp = temp.Replace(c, data2[found]);
+                        found = accented.IndexOf(c);
+                        temp = temp.Replace(c, plain[found]);
                         
                     }
                 }
@@ -488,8 +488,8 @@ namespace GooTranslate2
             if (roman != "")
             {
                 Graphics g3 = this.CreateGraphics();
-                string roroman = "Romanization (beta) : " + myListItem.Roman;
-                SizeF myText3Dimensions = g3.MeasureString(roroman, font);
+                string romanization = "Romanization (beta) : " + myListItem.Roman;
+                SizeF myText3Dimensions = g3.MeasureString(romanization, font);
                 if (myText3Dimensions.Width > Screen.PrimaryScreen.WorkingArea.Width)
                 {
                     float remainder = myText3Dimensions.Width / Screen.PrimaryScreen.WorkingArea.Width;
@@ -547,11 +547,11 @@ namespace GooTranslate2
                 }
                 else if (languages.play)
                 {
-                    string p = ((MyListItem)sender).SubText;
+                    string translation = ((MyListItem)sender).SubText;
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
-                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + HttpUtility.UrlEncode(p) + "&tl=" + ((MyListItem)sender).Tag.ToString());
+                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + HttpUtility.UrlEncode(translation) + "&tl=" + ((MyListItem)sender).Tag.ToString());
                     }
                     catch (WebException exception)
                     {
@@ -567,8 +567,8 @@ namespace GooTranslate2
                 }
                 else if (languages.copy)
                 {
-                    string p = ((MyListItem)sender).SubText;
-                    Clipboard.SetDataObject(p);
+                    string translation = ((MyListItem)sender).SubText;
+                    Clipboard.SetDataObject(translation);
                     MessageBox.Show("Text Copied");
                 }
 
@@ -625,9 +625,9 @@ namespace GooTranslate2
             }
         }
 
-        private string getTranslatedText(string p)
+        private string getTranslatedText(string answer)
         {
-            MatchCollection matchCol = Regex.Matches(p, "\"translatedText\":\\s*(.*?)}",
+            MatchCollection matchCol = Regex.Matches(answer, "\"translatedText\":\\s*(.*?)}",
                         RegexOptions.Singleline | RegexOptions.IgnoreCase);
             if (matchCol.Count == 0) throw new WebException("The answer holds no translation");
 

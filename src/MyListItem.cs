@@ -60,34 +60,34 @@ namespace GooTranslate2
         /// <summary>
         /// Band heights used by OnPaint; Ht2 is the top band, Ht1 the middle, Ht3 the bottom.
         /// </summary>
-        private float hit1 = -1; 
-        private float hit2 = -1;
-        private float hit3 = -1;
+        private float ht1 = -1; 
+        private float ht2 = -1;
+        private float ht3 = -1;
         public float Ht1
         {
-            get { return hit1; }
+            get { return ht1; }
             set
             {
-                hit1 = value;
+                ht1 = value;
                 Update();
             }
         }
         public float Ht2
         {
-            get { return hit2; }
+            get { return ht2; }
             set
             {
-                hit2 = value;
+                ht2 = value;
                 Update();
             }
         }
 
         public float Ht3
         {
-            get { return hit3; }
+            get { return ht3; }
             set
             {
-                hit3 = value;
+                ht3 = value;
                 Update();
             }
         }
@@ -122,23 +122,23 @@ namespace GooTranslate2
         public override void OnPaint(PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
-            Font tt = new Font("Calibri", 8, FontStyle.Regular);
-            Font tt1 = new Font("Calibri", 9, FontStyle.Regular);
-            Font tt2 = new Font("Calibri", 7, FontStyle.Regular);
+            Font phraseFont = new Font("Calibri", 8, FontStyle.Regular);
+            Font translationFont = new Font("Calibri", 9, FontStyle.Regular);
+            Font romanFont = new Font("Calibri", 7, FontStyle.Regular);
             
             Rectangle clip = e.ClipRectangle;
-            var t = new SolidBrush(Color.Sienna);
-            var t1 = new SolidBrush(Color.Gray);
-            var t2 = new SolidBrush(Color.FromArgb(208, 43, 85));
-            var t3 = new SolidBrush(Color.Blue);
+            var selectedBrush = new SolidBrush(Color.Sienna);
+            var phraseBrush = new SolidBrush(Color.Gray);
+            var translationBrush = new SolidBrush(Color.FromArgb(208, 43, 85));
+            var romanBrush = new SolidBrush(Color.Blue);
             // Selected rows get a sienna fill with white text; others alternate white and light
             // gray by index parity.
             if (base.Selected)
             {
-                graphics.FillRectangle(t, clip);
-                t1 = new SolidBrush(Color.White);
-                t2 = new SolidBrush(Color.White);
-                t3 = new SolidBrush(Color.White);
+                graphics.FillRectangle(selectedBrush, clip);
+                phraseBrush = new SolidBrush(Color.White);
+                translationBrush = new SolidBrush(Color.White);
+                romanBrush = new SolidBrush(Color.White);
             }
             else
             {
@@ -150,22 +150,22 @@ namespace GooTranslate2
             graphics.DrawRectangle(new Pen(Color.FromArgb(255, 255, 255)), clip);
 
             // Bands span the screen working width minus 15, not the clip width.
-            Rectangle rect1 = new Rectangle(clip.Left + 2, clip.Top + 2, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)hit2);
+            Rectangle rect1 = new Rectangle(clip.Left + 2, clip.Top + 2, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)ht2);
 
             // Translation and subtext are joined with no separator.
-            graphics.DrawString(transText + subText, tt1, t2, rect1);
+            graphics.DrawString(transText + subText, translationFont, translationBrush, rect1);
 
             // Each band starts one pixel below the previous band; with clip top 0 and Ht2 30, this
             // band's top is 2 + 30 + 1 = 33.
-            Rectangle rect2 = new Rectangle(rect1.Left + 2, rect1.Top + rect1.Height + 1, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)hit1);
-            graphics.DrawString(text, tt, t1, rect2);
+            Rectangle rect2 = new Rectangle(rect1.Left + 2, rect1.Top + rect1.Height + 1, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)ht1);
+            graphics.DrawString(text, phraseFont, phraseBrush, rect2);
 
 
-            Rectangle rect3 = new Rectangle(rect2.Left + 2, rect2.Top + (rect2.Height + 1), Screen.PrimaryScreen.WorkingArea.Width - 15, (int)hit3);
+            Rectangle rect3 = new Rectangle(rect2.Left + 2, rect2.Top + (rect2.Height + 1), Screen.PrimaryScreen.WorkingArea.Width - 15, (int)ht3);
             // The romanization band is drawn only when there is romanization text.
             if (roman != "")
             {
-                graphics.DrawString("Romanization (beta) : " + roman, tt2, t3, rect3);
+                graphics.DrawString("Romanization (beta) : " + roman, romanFont, romanBrush, rect3);
             }
 
             graphics.Dispose(); 
