@@ -13,12 +13,12 @@ using static GooTranslate2.Tests.Driver;
 
 namespace GooTranslate2.Tests
 {
-    // One test a job (../shared/jobs.md), through Form1 as Program.Main creates it.
+    // One test for each thing a user does with the program, through Form1 as Program.Main creates it.
     [Collection("program")]
-    public class JobTests
+    public class ProgramTests
     {
         [Fact]
-        public void J1_StartShowsEnglishToSpanishAndAnEmptyList()
+        public void StartShowsEnglishToSpanishAndAnEmptyList()
         {
             using (Form1 form = Start())
             {
@@ -32,7 +32,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J2_TranslateAddsARowOnTopAndAnEmptyBoxDoesNothing()
+        public void TranslateAddsARowOnTopAndAnEmptyBoxDoesNothing()
         {
             using (Form1 form = Start())
             {
@@ -66,7 +66,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J2_RomanizesATranslationInAnotherScript()
+        public void RomanizesATranslationInAnotherScript()
         {
             using (Form1 form = Start())
             {
@@ -84,7 +84,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J3_CancelRequestDropsTheRequest()
+        public void CancelRequestDropsTheRequest()
         {
             using (Form1 form = Start())
             {
@@ -110,7 +110,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J4_TheLanguageDialogSetsTheButtonAndItsCode()
+        public void TheLanguageDialogSetsTheButtonAndItsCode()
         {
             using (Form1 form = Start())
             {
@@ -147,7 +147,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J5_SwapExchangesTheLanguages()
+        public void SwapExchangesTheLanguages()
         {
             using (Form1 form = Start())
             {
@@ -160,7 +160,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J6_TheExtraButtonClearsTheTextBox()
+        public void TheExtraButtonClearsTheTextBox()
         {
             using (Form1 form = Start())
             {
@@ -172,7 +172,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J7_InstantTranslationKeepsOnlyTheNewestRow()
+        public void InstantTranslationKeepsOnlyTheNewestRow()
         {
             using (Form1 form = Start())
             {
@@ -206,7 +206,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8_ARowsMenuClosesWithNoChangeAndTheRowUnselected()
+        public void ARowsMenuClosesWithNoChangeAndTheRowUnselected()
         {
             using (Form1 form = Start())
             {
@@ -227,7 +227,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8a_ListenFetchesTheSpeechAndPlaysIt()
+        public void ListenFetchesTheSpeechAndPlaysIt()
         {
             using (Form1 form = Start())
             {
@@ -263,7 +263,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8a_ListeningIsNotSupportedWithoutAVoiceOrOver100Characters()
+        public void ListeningIsNotSupportedWithoutAVoiceOrOver100Characters()
         {
             using (Form1 form = Start())
             {
@@ -294,7 +294,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8b_CopyPutsTheTranslationOnTheClipboard()
+        public void CopyPutsTheTranslationOnTheClipboard()
         {
             using (Form1 form = Start())
             {
@@ -312,7 +312,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8c_SendViaSmsComposesTheTranslation()
+        public void SendViaSmsComposesTheTranslation()
         {
             using (Form1 form = Start())
             {
@@ -334,7 +334,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J8d_TranslateToTranslatesTheTranslation()
+        public void TranslateToTranslatesTheTranslation()
         {
             using (Form1 form = Start())
             {
@@ -374,7 +374,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J9_FocusOpensTheKeyboardAndCloseKeyboardClosesIt()
+        public void FocusOpensTheKeyboardAndCloseKeyboardClosesIt()
         {
             using (Form1 form = Start())
             {
@@ -388,7 +388,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J10_ExitEndsTheProgram()
+        public void ExitEndsTheProgram()
         {
             Thread program = new Thread(() =>
             {
@@ -406,7 +406,7 @@ namespace GooTranslate2.Tests
         }
 
         [Fact]
-        public void J11_WrapPacksWordsIntoLinesShorterThanMaxLength()
+        public void WrapPacksWordsIntoLinesShorterThanMaxLength()
         {
             MyListItem item = new MyListItem(new TouchListBox());
             Assert.Equal(new ArrayList { " aa bbb", "cccc" }, item.Wrap("aa bbb cccc", 10));
