@@ -147,7 +147,7 @@ namespace GooTranslate2
             }
 
             //draw item border
-            graphics.DrawRectangle(new Pen(Color.FromArgb(255, 255, 255)), clip);
+            graphics.DrawRectangle(new Pen(Color.White), clip);
 
             // Bands span the screen working width minus 15, not the clip width.
             Rectangle rect1 = new Rectangle(clip.Left + 2, clip.Top + 2, Screen.PrimaryScreen.WorkingArea.Width - 15, (int)ht2);
