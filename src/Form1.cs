@@ -548,18 +548,18 @@ namespace GooTranslate2
                 else if (languages.play)
                 {
                     string translation = ((MyListItem)sender).SubText;
+                    string path = "\\Windows\\out.mp3";
                     Cursor.Current = Cursors.WaitCursor;
                     try
                     {
-                        this.DownloadFileBinary("\\Windows\\out.mp3", "http://translate.google.com/translate_tts?q=" + HttpUtility.UrlEncode(translation) + "&tl=" + ((MyListItem)sender).Tag.ToString());
+                        this.DownloadFileBinary(path, "http://translate.google.com/translate_tts?q=" + HttpUtility.UrlEncode(translation) + "&tl=" + ((MyListItem)sender).Tag.ToString());
                     }
                     catch (WebException exception)
                     {
-                        File.Delete("\\Windows\\out.mp3");
+                        File.Delete(path);
                         MessageBox.Show(exception.Message);
                     }
                     Cursor.Current = Cursors.Default;
-                    string path = "\\Windows\\out.mp3";
                     if (File.Exists(path))
                     {
                         SndPlaySync(path, 0);
